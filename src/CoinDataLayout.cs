@@ -1,0 +1,17 @@
+using UnityEngine;
+
+//
+// コイン用データの列挙型
+//
+public enum CoinDataLayout
+{
+	/// <summary>
+	/// Column 0 is the header, so the fields start at 1.
+	/// </summary>
+	X = 1,					//0はヘッダになるので1番目から読む
+	Y,
+	Z,
+	RangeX,
+	RangeY,
+	RangeZ,					//コイン用
+}
