@@ -36,5 +36,6 @@ public enum AchevementSuv
 	GhostDropper,			//ゴーストドロッパー
 	ZombieDropper,			//ゾンビドロッパー
 	WhiteBearDropper,		//ホワイトベアドロッパー
-	Max
+	Max,
+	PenguinDrop = PenguinDropper,
 }

@@ -236,6 +236,15 @@ public enum SuvImageNo
 	/// for image tables.
 	/// </summary>
 	Max,//221
+	Count = Max,
+	Help_1 = TutorialIllust_1,
+	HelpTxtJp_1 = TxtJp_Tutorial_1,
+	HelpTxtEn_1 = TxtEn_Tutorial_1,
+	TutorialQuestTxtJp_1 = TxtJp_Quest_1,
+	TutorialQuestTxtEn_1 = TxtEn_Quest_1,
+	VS_Penguin = VSEnemyPenguin,
+	MemberIconChara = IconPenguin,
+	SmashBomber = ItemWing,
 }
 
 /// <summary>

@@ -9,5 +9,7 @@ public enum CharacterState
 	FallSea =1,					//海落ち
 	Drown,						//溺死
 	Death,						//死亡（戦闘不能含む）
-	Revival						//復活
+	Revival,						//復活
+	Normal,						//行動可能(硬直・凍結していない)
+	Walk = Normal,
 }

@@ -21,5 +21,6 @@ public enum CharacterType
 	HermitCrab,			//ヤドカリキャラ
 	Squid,				//イカキャラ
 	Rock,				//岩
-	Max					//総数
+	Max,					//総数
+	Count = Jellyfish,	//VS画像のあるキャラクター数の上限
 }

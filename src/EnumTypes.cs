@@ -61,4 +61,5 @@ public enum SmashType
 	HeadSliding	= 20,		// ヘッドスライディング
 	Attack		= 21,		// 通常攻撃
 	Max			= 22,
+	Count		= Fish,		// マスター記録のある種別の上限
 }

@@ -10,5 +10,6 @@ public enum GroupType
 	Red,					//赤
 	Yellow,					//黄色
 	Green,					//緑
-	Max
+	Max,
+	Count = Max,
 }
