@@ -13,6 +13,8 @@ public class Character : MonoBehaviour
 	protected const float FallSeaTime	= 0.5f;		// 海に落ちてから溺れるまでの時間
 	protected const float DrownTime		= 1.5f;		// 溺れてから死亡までの時間
 	protected const float RevivalTime	= 1.0f;		// 復活してから動けるまでの時間
+	protected const float CapsuleScale	= 1.5f;		// アイスカプセルで大きくなる倍率
+	protected const float CapsuleTime	= 10.0f;	// アイスカプセルの効果時間
 
 	// AI・使用中のスマッシュ
 	public AI _AI;
@@ -47,8 +49,7 @@ public class Character : MonoBehaviour
 
 	// アイテム
 	private SmashType _equipSmashType;
-	private SmashGrade _equipSmashGrade;
-	private bool _isCapsule;
+	private float _capsuleTimer;
 	private DrinkType _drinkType;
 	private float _drinkTimer;
 	private GameObject _drinkObj;
@@ -89,6 +90,17 @@ public class Character : MonoBehaviour
 		{
 			_drinkTimer -= deltaTime;
 			if(_drinkTimer < 0) RemoveDrink();
+		}
+
+		// アイスカプセルが切れたら元の大きさ
+		if(_capsuleTimer > 0)
+		{
+			_capsuleTimer -= deltaTime;
+			if(_capsuleTimer <= 0)
+			{
+				transform.localScale = Vector3.one;
+				Gm.sound.PlaySE(SE.Small, transform.position);
+			}
 		}
 
 		// 動ける間は体を起こす（向きはそのまま）
@@ -332,16 +344,15 @@ public class Character : MonoBehaviour
 			UseFish();
 			break;
 		case ItemBoxType.Capsule:
-			// 装備中（なければ次に装備する）スマッシュをスーパーに
-			if(IsEquipSmash()) _equipSmashGrade = SmashGrade.Super;
-			else _isCapsule = true;
+			// アイスカプセルで大きくなる
+			transform.localScale = Vector3.one * CapsuleScale;
+			_capsuleTimer = CapsuleTime;
+			Gm.sound.PlaySE(SE.Big, transform.position);
 			Gm.generator.InstantiateParticle(ParticleType.SuperCapsule, transform.position);
 			break;
 		default:
 			// ウイング～グローブは同じ番号のスマッシュを装備
 			_equipSmashType = (SmashType)type;
-			_equipSmashGrade = _isCapsule ? SmashGrade.Super : SmashGrade.Normal;
-			_isCapsule = false;
 			break;
 		}
 	}
@@ -425,14 +436,14 @@ public class Character : MonoBehaviour
 
 		SmashType type = _equipSmashType;
 		_equipSmashType = SmashType.None;
-		UseSmash(type, _equipSmashGrade);
+		UseSmash(type);
 	}
 
 	// キャラクター固有のスキル
 	public void UseSmashSkill()
 	{
 		SmashType type = GetSkillSmashType();
-		if(type != SmashType.None && IsCanUseSmash()) UseSmash(type, SmashGrade.Normal);
+		if(type != SmashType.None && IsCanUseSmash()) UseSmash(type);
 	}
 
 	public bool IsUsingSmash()
@@ -513,9 +524,9 @@ public class Character : MonoBehaviour
 		return !_smash && IsAlive() && !IsStiff() && !IsIce();
 	}
 
-	private void UseSmash(SmashType type, SmashGrade grade)
+	private void UseSmash(SmashType type)
 	{
-		_smash = Gm.generator.InstantiateSmash(gameObject, type, grade).GetComponent<Smash>();
+		_smash = Gm.generator.InstantiateSmash(gameObject, type, SmashGrade.Normal).GetComponent<Smash>();
 	}
 
 	private SmashType GetSkillSmashType()

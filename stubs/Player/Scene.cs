@@ -58,6 +58,13 @@ public static class Scene
 		return go;
 	}
 
+	// モデル：アニメーションと描画
+	static void Model(GameObject go)
+	{
+		go.AddComponent<Animation>();
+		go.AddComponent<MeshRenderer>();
+	}
+
 	static Rigidbody Body(GameObject go, float mass, bool kinematic)
 	{
 		Rigidbody body = go.AddComponent<Rigidbody>();
@@ -121,11 +128,7 @@ public static class Scene
 			if(field.FieldType == typeof(GameObject))
 			{
 				GameObject go = Template(field.Name);
-				if(field.Name.StartsWith("_model"))
-				{
-					go.AddComponent<Animation>();
-					go.AddComponent<MeshRenderer>();
-				}
+				if(field.Name.StartsWith("_model")) Model(go);
 				field.SetValue(g, go);
 			}
 			else if(field.FieldType == typeof(Material))
@@ -198,9 +201,9 @@ public static class Scene
 		g._prefabSmashHeadSliding = SmashTemplate<SmashHeadSliding>("smash_headsliding", SmashReach);
 		g._prefabSmashThrow = SmashTemplate<SmashThrow>("smash_throw", 0);
 		g._prefabSmashCrow = SmashTemplate<SmashCrow>("smash_crow", SmashReach);
-		Child(g._prefabSmashCrow, "3d_bearskill", Vector3.zero, Vector3.one).AddComponent<MeshRenderer>();
+		Model(Child(g._prefabSmashCrow, "3d_bearskill", Vector3.zero, Vector3.one));
 		g._prefabSmashTalon = SmashTemplate<SmashTalon>("smash_talon", SmashReach);
-		Child(g._prefabSmashTalon, "3d_piratesskill", Vector3.zero, Vector3.one).AddComponent<MeshRenderer>();
+		Model(Child(g._prefabSmashTalon, "3d_piratesskill", Vector3.zero, Vector3.one));
 
 		GameObject hold = SmashTemplate<SmashHold>("smash_hold", 0);
 		Body(hold, 1f, true);
