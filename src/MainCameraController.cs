@@ -117,12 +117,8 @@ public class MainCameraController : MonoBehaviour
 	// 地点の周囲を回る
 	public void SetStateAroundPoint(Vector3 point, Vector3 speed, float distance, float lerp)
 	{
-		_state = MainCameraState.AroundPoint;
 		_aroundPoint = point;
-		_aroundSpeed = speed;
-		_aroundDistance = distance;
-		_aroundLerp = lerp;
-		_aroundAngles = new Vector3(AroundAngleX, 0, 0);
+		SetStateAround(MainCameraState.AroundPoint, null, speed, distance, lerp);
 	}
 
 	// バトル開始演出（プレイヤーへ寄る）
@@ -143,23 +139,24 @@ public class MainCameraController : MonoBehaviour
 	// 休憩室
 	public void SetStateRest()
 	{
-		_state = MainCameraState.Rest;
-		_traceObj = Gm.ctrl.GetPlayerObj();
-		_aroundSpeed = new Vector3(0, 1, 0);
-		_aroundAngles = new Vector3(AroundAngleX, 0, 0);
-		_aroundDistance = 6;
-		_aroundLerp = 0.1f;
+		SetStateAround(MainCameraState.Rest, Gm.ctrl.GetPlayerObj(), new Vector3(0, 1, 0), 6, 0.1f);
 	}
 
 	// リザルト（プレイヤーの周りを回る）
 	public void SetStateResult()
 	{
-		_state = MainCameraState.AroundObj;
-		_traceObj = Gm.ctrl.GetPlayerObj();
-		_aroundSpeed = new Vector3(0, 0.5f, 0);
+		SetStateAround(MainCameraState.AroundObj, Gm.ctrl.GetPlayerObj(), new Vector3(0, 0.5f, 0), 5, 0.1f);
+	}
+
+	// 周回する状態
+	private void SetStateAround(MainCameraState state, GameObject obj, Vector3 speed, float distance, float lerp)
+	{
+		_state = state;
+		_traceObj = obj;
+		_aroundSpeed = speed;
 		_aroundAngles = new Vector3(AroundAngleX, 0, 0);
-		_aroundDistance = 5;
-		_aroundLerp = 0.1f;
+		_aroundDistance = distance;
+		_aroundLerp = lerp;
 	}
 
 	// プレイヤー追跡

@@ -1,13 +1,21 @@
 using UnityEngine;
+using System.Collections.Generic;
 
-// リスポーン地点（配置したものが無くなったら一定時間後に再配置）
-public abstract class RespawnObject : MonoBehaviour
+// リスポーン地点（登録した種別から1つ配置し、無くなったら一定時間後に再配置）
+public abstract class RespawnObject<T> : MonoBehaviour
 {
 	// 再配置までの時間
 	const float kRespawnTime = 10.0f;
 
-	GameObject _obj;				// 配置中のオブジェクト
-	float _timer;					// 無くなってからの時間
+	List<T> _listType = new List<T>();	// 配置する種別
+	GameObject _obj;					// 配置中のオブジェクト
+	float _timer;						// 無くなってからの時間
+
+	// 種別を追加
+	public void AddObjectType(T type)
+	{
+		_listType.Add(type);
+	}
 
 	protected void Start()
 	{
@@ -22,14 +30,14 @@ public abstract class RespawnObject : MonoBehaviour
 		if(_timer >= kRespawnTime) Spawn();
 	}
 
-	// 配置
+	// ランダムな種別で配置
 	void Spawn()
 	{
 		_timer = 0.0f;
-		_obj = CreateObject(transform.position);
+		_obj = CreateObject(_listType[Random.Range(0, _listType.Count)], transform.position);
 		if(_obj) _obj.transform.parent = Gm.ctrl._stageTransform;
 	}
 
-	// 登録された種別から1つ生成
-	protected abstract GameObject CreateObject(Vector3 position);
+	// 種別から生成
+	protected abstract GameObject CreateObject(T type, Vector3 position);
 }
