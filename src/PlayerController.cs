@@ -6,6 +6,7 @@ public class PlayerController : MonoBehaviour
 	// 定数
 	private const float StopDistance	= 0.2f;		// 目的地に着いたとみなす距離
 	private const float RayDistance		= 1000.0f;	// 画面から届く距離
+	private const float ThroughDistance	= 0.01f;	// 押した物の中から地面を探す深さ
 
 	private GameObject _characterObj;
 	private Character _character;
@@ -36,7 +37,12 @@ public class PlayerController : MonoBehaviour
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
 			int layerMask = ~(1 << Def.kCharacterLayer);
-			if(Physics.Raycast(ray.origin, ray.direction, out hit, RayDistance, layerMask) && (hit.transform.tag == "Ground" || hit.transform.tag == "DengerZone"))
+			bool isHit = Physics.Raycast(ray.origin, ray.direction, out hit, RayDistance, layerMask);
+
+			// アイテムボックスなどを押したらその下の地面
+			if(isHit && !IsField(hit.transform)) isHit = Physics.Raycast(hit.point + ray.direction * ThroughDistance, Vector3.down, out hit, RayDistance, layerMask);
+
+			if(isHit && IsField(hit.transform))
 			{
 				// 押した回数
 				if(Input.GetMouseButtonDown(0)) _moveCount++;
@@ -62,6 +68,12 @@ public class PlayerController : MonoBehaviour
 			GameObject lockOnObj = Gm.ctrl.GetLockOnObj();
 			if(lockOnObj && lockOnObj.GetComponent<Character>().IsAlive()) _character.TurnTo(lockOnObj.transform.position);
 		}
+	}
+
+	// 歩ける地面か
+	private bool IsField(Transform target)
+	{
+		return target.tag == "Ground" || target.tag == "DengerZone";
 	}
 
 	/**************/

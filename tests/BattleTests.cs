@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 
@@ -100,6 +101,16 @@ public class BattleTests : Game
 		Assert.Equal(new Vector3(0, 0.5f, -5), game.GetPlayerCharacter().transform.position);
 		Run("frames 50");
 		Assert.Equal(BattleState.BattleNow, (BattleState)game.GetGameModeState());
+	}
+
+	[Fact]
+	public void PressingAnItemBoxWalksThePlayerThereToTakeIt()
+	{
+		StartBattle();
+		Vector3 box = Camera.main.WorldToViewportPoint(new Vector3(-4, 0.5f, 0));
+		Run(string.Format(CultureInfo.InvariantCulture, "hold {0} {1} 75", box.x, 1 - box.y));
+		Assert.Equal(SmashType.Bat, game.GetPlayerCharacter().GetEquipSmashType());
+		Assert.Contains("SE ItemGet", log);
 	}
 
 	[Fact]
