@@ -114,6 +114,28 @@ public class BattleTests : Game
 	}
 
 	[Fact]
+	public void ATakenItemBoxComesBackAtItsRespawnPoint()
+	{
+		StartBattle();
+		game.GetMemberCharacter(1).SetStiff(SmashType.Bat, 100);	// the enemy stands by
+		Vector3 point = new Vector3(-4, 0.5f, 0);
+		Object.Destroy(ItemBoxAt(point));
+		Run("frames 290");
+		Assert.Null(ItemBoxAt(point));
+		Run("frames 20");
+		Assert.NotNull(ItemBoxAt(point));
+	}
+
+	static GameObject ItemBoxAt(Vector3 point)
+	{
+		foreach(Transform t in Gm.ctrl._stageTransform)
+		{
+			if(t.GetComponent<ItemBox>() && Vector3.Distance(t.position, point) < 0.5f) return t.gameObject;
+		}
+		return null;
+	}
+
+	[Fact]
 	public void TappingAnEnemysSightLocksOnAndLockOffClearsIt()
 	{
 		StartBattle();
