@@ -84,27 +84,38 @@ public class RuleTests : Game
 	}
 
 	[Fact]
-	public void CourseDataHoldsEachStagesRowAndNothingPastStage32()
+	public void CourseDataHoldsEachStagesRowAndZeroForAMissingOne()
 	{
-		CourseData data = game.GetComponent<CourseData>();
-		foreach(string line in File.ReadAllLines(Path.Combine(System.AppContext.BaseDirectory, "Resources/DataSuv/coursedata.txt")))
+		string path = Path.Combine(System.AppContext.BaseDirectory, "Resources/DataSuv/coursedata.txt");
+		string original = File.ReadAllText(path);
+		try
 		{
-			string[] f = line.Split(',');
-			StageSuv stage = (StageSuv)int.Parse(f[0]);
-			Assert.Equal((GroundType)(int.Parse(f[1]) - 1), data.GetStageGround(stage));
-			Assert.Equal((CharacterType)int.Parse(f[3]), data.GetStageCharacterType(stage, 1));
-			Assert.Equal(float.Parse(f[6], CultureInfo.InvariantCulture), data.GetStageSelPX(stage));
-			Assert.Equal(float.Parse(f[7], CultureInfo.InvariantCulture), data.GetStageSelPY(stage));
-			Assert.Equal(int.Parse(f[8]), data.GetStageExcellentScore(stage));
-			Assert.Equal(int.Parse(f[9]), data.GetStageTime(stage));
-		}
-		Assert.Equal(3, data.GetStageCharacterNum(StageSuv.Stage_8));
-		Assert.Equal(CharacterType.WhiteBear, data.GetStageCharacterType(StageSuv.Stage_8, 2));
+			// the same data without stage 5's row
+			File.WriteAllLines(path, System.Array.FindAll(original.Split('\n'), l => l.Length > 0 && !l.StartsWith("5,")));
+			Relaunch();
+			CourseData data = game.GetComponent<CourseData>();
+			foreach(string line in File.ReadAllLines(path))
+			{
+				string[] f = line.Split(',');
+				StageSuv stage = (StageSuv)int.Parse(f[0]);
+				Assert.Equal((GroundType)(int.Parse(f[1]) - 1), data.GetStageGround(stage));
+				Assert.Equal((CharacterType)int.Parse(f[3]), data.GetStageCharacterType(stage, 1));
+				Assert.Equal(float.Parse(f[6], CultureInfo.InvariantCulture), data.GetStageSelPX(stage));
+				Assert.Equal(float.Parse(f[7], CultureInfo.InvariantCulture), data.GetStageSelPY(stage));
+				Assert.Equal(int.Parse(f[8]), data.GetStageExcellentScore(stage));
+				Assert.Equal(int.Parse(f[9]), data.GetStageTime(stage));
+			}
+			Assert.Equal(3, data.GetStageCharacterNum(StageSuv.Stage_8));
+			Assert.Equal(CharacterType.WhiteBear, data.GetStageCharacterType(StageSuv.Stage_8, 2));
 
-		// past the 32 stages there is no row
-		Assert.Equal(GroundType.None, data.GetStageGround(StageSuv.Rest_8));
-		Assert.Equal(0, data.GetStageCharacterNum(StageSuv.Rest_8));
-		Assert.Equal(0, data.GetStageTime(StageSuv.Rest_8));
-		Assert.Equal(0, data.GetStageExcellentScore(StageSuv.Rest_8));
+			Assert.Equal(GroundType.None, data.GetStageGround(StageSuv.Stage_5));
+			Assert.Equal(0, data.GetStageCharacterNum(StageSuv.Stage_5));
+			Assert.Equal(0, data.GetStageTime(StageSuv.Stage_5));
+			Assert.Equal(0, data.GetStageExcellentScore(StageSuv.Stage_5));
+		}
+		finally
+		{
+			File.WriteAllText(path, original);
+		}
 	}
 }
