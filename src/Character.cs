@@ -71,11 +71,11 @@ public class Character : MonoBehaviour
 			if(_stateTimer < 0) NextState();
 		}
 
-		// 硬直
+		// 硬直（飛ばされている間は着地まで続く）
 		if(IsStiff())
 		{
 			_stiffTimer -= deltaTime;
-			if(_stiffTimer < 0) _stiffSmashType = SmashType.None;
+			if(_stiffTimer < 0 && (_isOnGround || _isOnDengerZone)) _stiffSmashType = SmashType.None;
 		}
 
 		// 氷
@@ -162,10 +162,10 @@ public class Character : MonoBehaviour
 	/************/
 	/* 状態  */
 	/************/
-	// 生存中は硬直・凍結していなければNormal
+	// 生存中は硬直・凍結・空中でなければNormal
 	public CharacterState GetState()
 	{
-		if(_state == CharacterState.Alive && !IsStiff() && !IsIce()) return CharacterState.Normal;
+		if(_state == CharacterState.Alive && !IsStiff() && !IsIce() && (_isOnGround || _isOnDengerZone)) return CharacterState.Normal;
 
 		return _state;
 	}
@@ -513,10 +513,10 @@ public class Character : MonoBehaviour
 		return HpState.Low;
 	}
 
-	// 生存中で硬直・凍結・スマッシュ待ちでない
+	// 生存中で硬直・凍結・空中・スマッシュ待ちでない
 	private bool IsFree()
 	{
-		return IsAlive() && !IsStiff() && !IsIce() && !(_smash && _smash.IsSmashWait());
+		return IsAlive() && !IsStiff() && !IsIce() && (_isOnGround || _isOnDengerZone) && !(_smash && _smash.IsSmashWait());
 	}
 
 	private bool IsCanUseSmash()
@@ -591,6 +591,7 @@ public class Character : MonoBehaviour
 			Gm.generator.InstantiateParticle(ParticleType.Drown, transform.position);
 			InitVelocity();
 			rigidbody.isKinematic = true;
+			collider.enabled = false;
 			break;
 		case CharacterState.Drown:
 			Death();
@@ -648,6 +649,7 @@ public class Character : MonoBehaviour
 		_lastContactCharacter = null;
 
 		rigidbody.isKinematic = false;
+		collider.enabled = true;
 		transform.position = _startPosition;
 		transform.rotation = Quaternion.identity;
 		InitVelocity();

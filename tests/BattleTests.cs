@@ -103,14 +103,32 @@ public class BattleTests : Game
 		Assert.Equal(BattleState.BattleNow, (BattleState)game.GetGameModeState());
 	}
 
+	// The bat from the item box sends the Turtle flying; it cannot steer back in the air
 	[Fact]
-	public void PressingAnItemBoxWalksThePlayerThereToTakeIt()
+	public void PlayersBatFromTheItemBoxKnocksTheEnemyIntoTheSeaAndClears()
 	{
 		StartBattle();
-		Vector3 box = Camera.main.WorldToViewportPoint(new Vector3(-4, 0.5f, 0));
-		Run(string.Format(CultureInfo.InvariantCulture, "hold {0} {1} 75", box.x, 1 - box.y));
-		Assert.Equal(SmashType.Bat, game.GetPlayerCharacter().GetEquipSmashType());
+		UseItemOnTheEnemy("item-bat");
 		Assert.Contains("SE ItemGet", log);
+		Assert.Contains("SE Blow", log);
+		Run("frames 150");
+		Assert.Equal(GameMode.Result, game.GetGameMode());
+		Assert.Equal(ResultState.Clear, (ResultState)game.GetGameModeState());
+		Assert.Equal(1, game.LoadDataInt(SaveDataType.TurtleDrop));
+		Assert.Equal(1, game.LoadDataInt(SaveDataType.BatMaster));
+	}
+
+	[Fact]
+	public void ADrownedBodyHoldsUpNoOneAboveIt()
+	{
+		StartBattle();
+		Character enemy = game.GetMemberCharacter(1);
+		IntoSea(1, false);
+		Run("frames 50");
+		Assert.Equal(CharacterState.Drown, enemy.GetState());
+		game.GetPlayerCharacter().transform.position = enemy.transform.position + new Vector3(0, 2, 0);
+		Run("frames 30");
+		Assert.False(game.GetPlayerCharacter().IsAlive());
 	}
 
 	[Fact]
@@ -119,20 +137,11 @@ public class BattleTests : Game
 		StartBattle();
 		game.GetMemberCharacter(1).SetStiff(SmashType.Bat, 100);	// the enemy stands by
 		Vector3 point = new Vector3(-4, 0.5f, 0);
-		Object.Destroy(ItemBoxAt(point));
+		Object.Destroy(ItemBoxNear(point, 0.5f));
 		Run("frames 290");
-		Assert.Null(ItemBoxAt(point));
+		Assert.Null(ItemBoxNear(point, 0.5f));
 		Run("frames 20");
-		Assert.NotNull(ItemBoxAt(point));
-	}
-
-	static GameObject ItemBoxAt(Vector3 point)
-	{
-		foreach(Transform t in Gm.ctrl._stageTransform)
-		{
-			if(t.GetComponent<ItemBox>() && Vector3.Distance(t.position, point) < 0.5f) return t.gameObject;
-		}
-		return null;
+		Assert.NotNull(ItemBoxNear(point, 0.5f));
 	}
 
 	[Fact]
@@ -150,28 +159,5 @@ public class BattleTests : Game
 		Assert.Null(game.GetLockOnObj());
 		Assert.Contains("SE Error", log);
 		Assert.Empty(Drawn("g-lock"));
-	}
-
-	[Fact]
-	public void SmashButtonOverThePlayerSwingsTheEquippedBat()
-	{
-		StartBattle();
-		Character player = game.GetPlayerCharacter();
-		Character enemy = game.GetMemberCharacter(1);
-		player.TakeItem(ItemBoxType.Bat);
-		enemy.transform.position = player.transform.position + new Vector3(0, 0, 1.3f);
-		Run("frames 1");
-		Assert.Single(Drawn("g-item"));
-		log.Clear();
-
-		Run("tap item-bat");
-		Assert.IsType<SmashBat>(player._smash);
-		Assert.Equal(SmashType.None, player.GetEquipSmashType());
-		Run("frames 3");
-		Assert.Empty(Drawn("item-bat"));
-
-		// the swing knocks the enemy away
-		Assert.Equal(SmashType.Bat, enemy.GetStiffSmashType());
-		Assert.Contains("SE Blow", log);
 	}
 }

@@ -76,6 +76,47 @@ public abstract class Game : IDisposable
 		c.transform.position = new Vector3(0, 1, 30);
 	}
 
+	// The player takes an item from a box, walks up to the first enemy from the camera's side (so
+	// that the press on the item, which walks on behind it, faces the enemy) and uses the item
+	protected void UseItemOnTheEnemy(string item)
+	{
+		Character player = game.GetPlayerCharacter();
+		Character enemy = game.GetMemberCharacter(1);
+		for(int n = 0; n < 300 && enemy.IsAlive(); n++)
+		{
+			// from a side or behind: round by a point further off
+			bool before = player.transform.position.z < enemy.transform.position.z - 1;
+			Vector3 front = enemy.transform.position - new Vector3(0, 0, before ? 1.2f : 2.5f);
+			Vector3 gap = front - player.transform.position;
+			gap.y = 0;
+			GameObject box = ItemBoxNear(player.transform.position, 100);
+			if(player.GetState() != CharacterState.Normal) Run("frames 5");
+			else if(!player.IsEquipSmash()) Press(box ? box.transform.position : player.transform.position, 5);
+			else if(!before || gap.magnitude > 0.4f) Press(front, 3);
+			else
+			{
+				Run("tap " + item, "frames 30");
+				return;
+			}
+		}
+	}
+
+	protected static GameObject ItemBoxNear(Vector3 point, float distance)
+	{
+		foreach(Transform t in Gm.ctrl._stageTransform)
+		{
+			if(t.GetComponent<ItemBox>() && Vector3.Distance(t.position, point) < distance) return t.gameObject;
+		}
+		return null;
+	}
+
+	// Presses the screen where a point of the world is seen, then runs frames
+	static void Press(Vector3 point, int frames)
+	{
+		Vector3 v = Camera.main.WorldToViewportPoint(point);
+		Run(string.Format(CultureInfo.InvariantCulture, "click {0} {1}", v.x, 1 - v.y), "frames " + frames);
+	}
+
 	// Every enemy into the sea by the player's hand, then on to the result
 	protected void KnockAllOut()
 	{
