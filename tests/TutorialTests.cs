@@ -3,7 +3,7 @@ using Xunit;
 public class TutorialTests : Game
 {
 	[Fact]
-	public void TenMovesClearTheFirstTryThenThePageTurns()
+	public void FourTriesClearedByThePlayerEndTheTutorialAndPlayGoesOn()
 	{
 		Run("frames 140", "tap btn-play", "tap btn-tutorial-try", "frames 30");
 		Assert.Equal(GameMode.Tutorial, game.GetGameMode());
@@ -23,6 +23,23 @@ public class TutorialTests : Game
 		Run("frames 155");
 		Assert.Equal(TutorialState.Menu, (TutorialState)game.GetGameModeState());
 		Assert.Single(Drawn("illust-tutorial-2"));
-		Assert.Single(Drawn("btn-tutorial-try"));
+
+		// tries 2 to 4: the enemy into the sea with the bat, the glove, the bat
+		string[] items = { "item-bat", "item-glove", "item-bat" };
+		for(int page = 0; page < 3; page++)
+		{
+			Run("tap btn-tutorial-try");
+			Assert.Equal(StageSuv.Tutorial_2 + page, game.GetStage());
+			for(int n = 0; n < 100 && game.GetMemberCharacter(1).IsAlive(); n++) UseItemOnTheEnemy(items[page]);
+			Run("frames 60");
+			Assert.Equal(TutorialState.Clear, (TutorialState)game.GetGameModeState());
+			Run("frames 155");
+			Assert.Equal(TutorialState.Menu, (TutorialState)game.GetGameModeState());
+		}
+
+		Run("tap btn-progress");
+		Assert.True(game.LoadDataBool(SaveDataType.EndTutorial));
+		Assert.Equal(GameMode.Title, game.GetGameMode());
+		Assert.Equal(TitleState.DifficultSelect, (TitleState)game.GetGameModeState());
 	}
 }

@@ -9,10 +9,13 @@ public static class Scene
 	// 物理の設定
 	const float CharacterMass = 20f;
 	const float CharacterDrag = 1f;
+	const float CharacterHeight = 1.3f;	// 体の高さ（足元は中心の0.5下）
 	const float ObstacleMass = 30f;
 	const float ItemBoxMass = 5f;
 	const float SmashReach = 1.2f;		// スマッシュの当たり判定の半径
 	const float BlastReach = 2.5f;		// 爆発・凍結の当たり判定の半径
+	const float GloveReach = 0.5f;		// グローブの当たり判定の半径（使う本人には届かない）
+	const float BulletReach = 0.2f;		// 大砲の弾の当たり判定の半径（弾の大きさ）
 
 	// シーンを構築してゲームを開始する（Awakeまで走る）
 	public static GameSuv Build()
@@ -162,7 +165,9 @@ public static class Scene
 		// キャラクター
 		g._prefabCharacter.tag = "Character";
 		g._prefabCharacter.layer = Def.kCharacterLayer;
-		g._prefabCharacter.AddComponent<BoxCollider>();
+		BoxCollider body = g._prefabCharacter.AddComponent<BoxCollider>();
+		body.size = new Vector3(1, CharacterHeight, 1);
+		body.center = new Vector3(0, CharacterHeight / 2 - 0.5f, 0);
 		Body(g._prefabCharacter, CharacterMass, false).drag = CharacterDrag;
 
 		// アイテムボックス
@@ -189,7 +194,7 @@ public static class Scene
 		g._prefabSmashDrill = SmashTemplate<SmashDrill>("smash_drill", SmashReach);
 		g._prefabSmashHammer = SmashTemplate<SmashHammer>("smash_hammer", SmashReach);
 		Body(g._prefabSmashHammer, 1f, true);
-		g._prefabSmashGlove = SmashTemplate<SmashGlove>("smash_glove", SmashReach);
+		g._prefabSmashGlove = SmashTemplate<SmashGlove>("smash_glove", GloveReach);
 		g._prefabSmashTornado = SmashTemplate<SmashTornado>("smash_tornado", BlastReach);
 		g._prefabSmashCannon = SmashTemplate<SmashCannon>("smash_cannon", 0);
 		g._prefabSmashBat = SmashTemplate<SmashBat>("smash_bat", SmashReach);
@@ -235,7 +240,7 @@ public static class Scene
 		ice._prefabIceSphere = Template("ice_sphere");
 		g._prefabSmashChildFish = ThrownTemplate<SmashFish>("smash_child_fish", SmashReach);
 		g._prefabSmashChildBlock = ThrownTemplate<SmashBlock>("smash_child_block", 0);
-		g._prefabSmashChildCannon = SmashTemplate<SmashCannonBullet>("smash_child_cannon", SmashReach);
+		g._prefabSmashChildCannon = SmashTemplate<SmashCannonBullet>("smash_child_cannon", BulletReach);
 		Body(g._prefabSmashChildCannon, 1f, false).useGravity = false;
 	}
 }

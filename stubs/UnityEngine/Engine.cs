@@ -186,6 +186,7 @@ namespace UnityEngine
 			if (Input.down)
 			{
 				pressPoint = GuiPoint(Input.mouse);
+				GUI.hotControl = 0;
 				events.Add(EventType.MouseDown);
 			}
 			else if (Input.up)

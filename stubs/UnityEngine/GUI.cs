@@ -43,7 +43,7 @@ namespace UnityEngine
 
 		public EventType type { get; set; }
 
-		// A button already took this mouse-up.
+		// A button already took this mouse-down or mouse-up.
 		internal bool used;
 	}
 
@@ -67,10 +67,15 @@ namespace UnityEngine
 		public static Color color { get; set; }
 		public static Color contentColor { get; set; }
 
+		// The repeat button that took the mouse-down: its number in its OnGUI call (0: none).
+		internal static int hotControl;
+		static int _controls;
+
 		internal static void ResetState()
 		{
 			color = Color.white;
 			contentColor = Color.white;
+			_controls = 0;
 		}
 
 		public static void Label(Rect position, string text)
@@ -94,14 +99,21 @@ namespace UnityEngine
 		}
 
 		// Button: true on the mouse-up inside the rect when the press began inside it too.
-		// RepeatButton: true in each event while the button is held inside the rect.
+		// RepeatButton: the first one under the mouse-down takes it; true in each event while
+		// that one is held inside its rect.
 		static bool DoButton(Rect rect, Texture image, GUIStyle style, string text, bool repeat)
 		{
 			Event e = Event.current;
 			if (e == null) return false;
+			int id = ++_controls;
 			if (e.type == EventType.Repaint) Engine.Record(ImageName(image, style, text), rect, true, text, Tint());
 			Vector2 at = Engine.GuiPoint(Input.mouse);
-			if (repeat) return Input.held && rect.Contains(at);
+			if (repeat && e.type == EventType.MouseDown && !e.used && rect.Contains(at))
+			{
+				hotControl = id;
+				e.used = true;
+			}
+			if (repeat) return Input.held && hotControl == id && rect.Contains(at);
 			if (e.type != EventType.MouseUp || e.used) return false;
 			if (!rect.Contains(at) || !rect.Contains(Engine.pressPoint)) return false;
 			e.used = true;
