@@ -5,31 +5,31 @@ using System.Collections.Generic;
 public class AI : MonoBehaviour
 {
 	// 思考間隔（レベル1）とレベルごとの短縮
-	const float kThinkTimeBase = 1.2f;
-	const float kThinkTimeStep = 0.2f;
+	protected const float ThinkTimeBase = 1.2f;
+	protected const float ThinkTimeStep = 0.2f;
 	// 視界の距離（レベル0）とレベルごとの延長
-	const float kSightBase = 6.0f;
-	const float kSightStep = 2.0f;
+	protected const float SightBase = 6.0f;
+	protected const float SightStep = 2.0f;
 	// スマッシュを撃つ確率（レベル0）とレベルごとの上昇
-	const float kFireChanceBase = 0.2f;
-	const float kFireChanceStep = 0.15f;
+	protected const float FireChanceBase = 0.2f;
+	protected const float FireChanceStep = 0.15f;
 	// 攻撃の間合い
-	const float kAttackDistance = 2.5f;
+	protected const float AttackDistance = 2.5f;
 	// 到着とみなす距離
-	const float kArriveDistance = 0.5f;
+	protected const float ArriveDistance = 0.5f;
 	// ノード（逃げる先）に着けないときにあきらめる時間
-	const float kNodeTimeLimit = 5.0f;
+	protected const float NodeTimeLimit = 5.0f;
 	// 中心に近づいたとみなす距離の差（臆病）
-	const float kCenterMargin = 0.5f;
+	protected const float CenterMargin = 0.5f;
 	// 強気: 撃つ確率の上乗せ
-	const float kStrongFireChanceAdd = 0.2f;
+	protected const float StrongFireChanceAdd = 0.2f;
 	// 臆病: 思考間隔の倍率
-	const float kTimidThinkRate = 1.5f;
+	protected const float TimidThinkRate = 1.5f;
 	// ずる賢い: アイテムを見る距離の倍率
-	const float kSlyItemSightRate = 1.5f;
+	protected const float SlyItemSightRate = 1.5f;
 
 	// キャラクター種別ごとの性格（CharacterTypeの順）
-	static readonly AIPersonality[] kPersonalityTable =
+	protected static readonly AIPersonality[] PersonalityTable =
 	{
 		AIPersonality.Normal,		// None
 		AIPersonality.Normal,		// Penguin
@@ -51,18 +51,18 @@ public class AI : MonoBehaviour
 	// 索敵
 	public SearchView _searchView;
 
-	GameObject _characterObj;		// 動かすキャラクター
-	Character _character;
-	AIPerformance _performance;		// 強さ
-	AIPersonality _personality;		// 性格
+	protected GameObject _characterObj;		// 動かすキャラクター
+	protected Character _character;
+	protected AIPerformance _performance;	// 強さ
+	protected AIPersonality _personality;	// 性格
 
-	AIState _state;					// 行動状態
-	float _thinkTimer;				// 次に考えるまでの時間
-	GameObject _targetObj;			// 狙う敵・アイテムボックス
-	int _nodeNo = -1;				// 目指すノード
-	float _nodeTimer;				// ノードに向かっている時間
-	Vector3 _escapePosition;		// 逃げる先
-	bool _isMove;					// 歩いているか
+	protected AIState _state;				// 行動状態
+	protected float _thinkTimer;			// 次に考えるまでの時間
+	protected GameObject _targetObj;		// 狙う敵・アイテムボックス
+	protected int _nodeNo = -1;				// 目指すノード
+	protected float _nodeTimer;				// ノードに向かっている時間
+	protected Vector3 _escapePosition;		// 逃げる先
+	protected bool _isMove;					// 歩いているか
 
 	// 所属するキャラクターを設定
 	public void SetCharacterObj(GameObject characterObj)
@@ -80,10 +80,10 @@ public class AI : MonoBehaviour
 	// 性格をキャラクター種別から設定
 	public void SetPersonality(CharacterType type)
 	{
-		_personality = kPersonalityTable[(int)type];
+		_personality = PersonalityTable[(int)type];
 	}
 
-	void Update()
+	private void Update()
 	{
 		// 行動できない間は止まる（飛ばされ中・凍結中・スマッシュ中は物理に任せる）
 		if(!_character.IsCanAction())
@@ -119,13 +119,13 @@ public class AI : MonoBehaviour
 			break;
 		case AIState.EscapeDengerArea:
 			_nodeTimer += Time.deltaTime;
-			if(MoveTo(_escapePosition) || _nodeTimer >= kNodeTimeLimit) SetWandering(null);
+			if(MoveTo(_escapePosition) || _nodeTimer >= NodeTimeLimit) SetWandering(null);
 			break;
 		}
 	}
 
 	// 次の行動を決める
-	void Think()
+	private void Think()
 	{
 		NodeTable nodeTable = Gm.ctrl._nodeTable;
 
@@ -140,7 +140,7 @@ public class AI : MonoBehaviour
 			return;
 		}
 
-		float sight = kSightBase + (int)_performance * kSightStep;
+		float sight = SightBase + (int)_performance * SightStep;
 
 		// アイテムかスキルがあれば敵を探す
 		GameObject enemyObj = null;
@@ -154,7 +154,7 @@ public class AI : MonoBehaviour
 		if(!_character.IsEquipSmash())
 		{
 			float itemSight = sight;
-			if(_personality == AIPersonality.Sly) itemSight *= kSlyItemSightRate;
+			if(_personality == AIPersonality.Sly) itemSight *= SlyItemSightRate;
 			itemObj = _searchView.Search(SearchType.ItemBox, itemSight);
 		}
 
@@ -172,7 +172,7 @@ public class AI : MonoBehaviour
 	}
 
 	// うろつき（アイテムボックスがあればそこへ）
-	void SetWandering(GameObject itemObj)
+	private void SetWandering(GameObject itemObj)
 	{
 		// 逃げる・攻撃から戻ったらノードを選び直す
 		if(_state != AIState.Wandering && _state != AIState.EscapeDengerArea) _nodeNo = -1;
@@ -182,7 +182,7 @@ public class AI : MonoBehaviour
 	}
 
 	// ノードをたどって歩く
-	void Wander()
+	private void Wander()
 	{
 		NodeTable nodeTable = Gm.ctrl._nodeTable;
 
@@ -200,7 +200,7 @@ public class AI : MonoBehaviour
 
 		// 着いたら（着けなければ）次のノードへ
 		_nodeTimer += Time.deltaTime;
-		if(MoveTo(nodeTable.GetNodeObj(_nodeNo).transform.position) || _nodeTimer >= kNodeTimeLimit)
+		if(MoveTo(nodeTable.GetNodeObj(_nodeNo).transform.position) || _nodeTimer >= NodeTimeLimit)
 		{
 			_nodeNo = NextNode(_nodeNo);
 			_nodeTimer = 0.0f;
@@ -209,18 +209,18 @@ public class AI : MonoBehaviour
 	}
 
 	// 見えている一番近いノード（見えなければ一番近い内側のノード）
-	int FindNode()
+	private int FindNode()
 	{
 		NodeTable nodeTable = Gm.ctrl._nodeTable;
 
-		GameObject nodeObj = _searchView.Search(SearchType.Node, kSightBase + (int)_performance * kSightStep);
+		GameObject nodeObj = _searchView.Search(SearchType.Node, SightBase + (int)_performance * SightStep);
 		if(nodeObj) return nodeTable.GetNodeNo(nodeObj);
 
 		return nodeTable.GetNearestNode(_characterObj.transform.position, NodeType.Inside);
 	}
 
 	// つながる内側のノードからランダムに選ぶ（臆病は中心に近づくノードを選ぶ）
-	int NextNode(int no)
+	private int NextNode(int no)
 	{
 		NodeTable nodeTable = Gm.ctrl._nodeTable;
 		Vector3 center = nodeTable.GetCenter();
@@ -234,7 +234,7 @@ public class AI : MonoBehaviour
 			if(nodeTable.GetNodeType(link) != NodeType.Inside) continue;
 
 			listNo.Add(link);
-			if(Vector3.Distance(center, nodeTable.GetNodeObj(link).transform.position) < distance - kCenterMargin) listNear.Add(link);
+			if(Vector3.Distance(center, nodeTable.GetNodeObj(link).transform.position) < distance - CenterMargin) listNear.Add(link);
 		}
 		if(_personality == AIPersonality.Timid && listNear.Count > 0) listNo = listNear;
 
@@ -244,7 +244,7 @@ public class AI : MonoBehaviour
 	}
 
 	// 敵に向かい、間合いに入ったら止まって向く
-	void Attack()
+	private void Attack()
 	{
 		if(!_targetObj.GetComponent<Character>().IsAlive())
 		{
@@ -264,12 +264,12 @@ public class AI : MonoBehaviour
 	}
 
 	// 間合いに入っていればスマッシュを撃つ
-	void Fire()
+	private void Fire()
 	{
 		if(!IsInReach()) return;
 
-		float chance = kFireChanceBase + (int)_performance * kFireChanceStep;
-		if(_personality == AIPersonality.Strong) chance += kStrongFireChanceAdd;
+		float chance = FireChanceBase + (int)_performance * FireChanceStep;
+		if(_personality == AIPersonality.Strong) chance += StrongFireChanceAdd;
 		if(Random.value >= chance) return;
 
 		Halt();
@@ -279,20 +279,20 @@ public class AI : MonoBehaviour
 	}
 
 	// 狙う敵が間合いにいるか
-	bool IsInReach()
+	private bool IsInReach()
 	{
 		Vector3 v = _targetObj.transform.position - _characterObj.transform.position;
 		v.y = 0.0f;
 
-		return (v.magnitude <= kAttackDistance);
+		return (v.magnitude <= AttackDistance);
 	}
 
 	// 指定位置へ歩く（着いていればtrue）
-	bool MoveTo(Vector3 position)
+	private bool MoveTo(Vector3 position)
 	{
 		Vector3 v = position - _characterObj.transform.position;
 		v.y = 0.0f;
-		if(v.magnitude <= kArriveDistance) return true;
+		if(v.magnitude <= ArriveDistance) return true;
 
 		_character.Move(v.normalized);
 		_isMove = true;
@@ -301,7 +301,7 @@ public class AI : MonoBehaviour
 	}
 
 	// 歩くのをやめる
-	void Halt()
+	private void Halt()
 	{
 		if(!_isMove) return;
 
@@ -311,10 +311,10 @@ public class AI : MonoBehaviour
 	}
 
 	// 思考間隔
-	float GetThinkTime()
+	private float GetThinkTime()
 	{
-		float time = kThinkTimeBase - ((int)_performance - 1) * kThinkTimeStep;
-		if(_personality == AIPersonality.Timid) time *= kTimidThinkRate;
+		float time = ThinkTimeBase - ((int)_performance - 1) * ThinkTimeStep;
+		if(_personality == AIPersonality.Timid) time *= TimidThinkRate;
 
 		return time;
 	}

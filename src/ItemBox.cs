@@ -4,11 +4,11 @@ using UnityEngine;
 public class ItemBox : MonoBehaviour
 {
 	// 海に落ちてから消えるまでの時間
-	const float kDeathTime = 2.0f;
+	protected const float DeathTime = 2.0f;
 
-	ItemBoxType _itemBoxType;		// 中身
-	float _deathTimer;				// 消滅までの時間
-	bool _death;					// 消滅
+	protected ItemBoxType _itemBoxType;		// 中身
+	protected float _deathTimer;			// 消滅までの時間
+	protected bool _death;					// 消滅
 
 	// 中身を設定
 	public void SetItemBoxType(ItemBoxType type)
@@ -16,17 +16,17 @@ public class ItemBox : MonoBehaviour
 		_itemBoxType = type;
 	}
 
-	void Update()
+	private void Update()
 	{
 		if(!_death) return;
 
 		//消滅したら一定時間で削除する
 		_deathTimer += Time.deltaTime;
-		if(_deathTimer >= kDeathTime) Destroy(gameObject);
+		if(_deathTimer >= DeathTime) Destroy(gameObject);
 	}
 
 	// 衝突判定
-	void OnCollisionEnter(Collision collision)
+	private void OnCollisionEnter(Collision collision)
 	{
 		if(_death) return;
 

@@ -29,20 +29,20 @@ public enum NodeType
 public class NodeTable : MonoBehaviour
 {
 	// ノードの下を調べるレイの開始高さと長さ
-	const float kRayHeight = 5.0f;
-	const float kRayDistance = 50.0f;
+	protected const float RayHeight = 5.0f;
+	protected const float RayDistance = 50.0f;
 
 	// 配置中のノード
-	class Node
+	protected class Node
 	{
 		public GameObject obj;						// ノードオブジェクト
 		public NodeType type;						// 種別
 		public List<int> links = new List<int>();	// つながるノードの番号
 	}
 
-	List<string[]> _data;							// ノードテーブルのデータ
-	List<Node> _listNode = new List<Node>();		// 配置中のノード
-	Vector3 _center;								// 地形の中心
+	protected List<string[]> _data;							// ノードテーブルのデータ
+	protected List<Node> _listNode = new List<Node>();		// 配置中のノード
+	protected Vector3 _center;								// 地形の中心
 
 	// データ読み込み
 	public void CreateData()
@@ -158,10 +158,10 @@ public class NodeTable : MonoBehaviour
 	}
 
 	// 真下にあるもので種別を決める
-	NodeType CheckNodeType(Vector3 position)
+	private NodeType CheckNodeType(Vector3 position)
 	{
 		RaycastHit hit;
-		if(Physics.Raycast(position + Vector3.up * kRayHeight, Vector3.down, out hit, kRayDistance, ~(1 << Def.kCharacterLayer)))
+		if(Physics.Raycast(position + Vector3.up * RayHeight, Vector3.down, out hit, RayDistance, ~(1 << Def.kCharacterLayer)))
 		{
 			if(hit.transform.tag == "Ground") return NodeType.Inside;
 			if(hit.transform.tag == "DengerZone") return NodeType.Denger;

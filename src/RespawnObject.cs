@@ -5,11 +5,11 @@ using System.Collections.Generic;
 public abstract class RespawnObject<T> : MonoBehaviour
 {
 	// 再配置までの時間
-	const float kRespawnTime = 10.0f;
+	protected const float RespawnTime = 10.0f;
 
-	List<T> _listType = new List<T>();	// 配置する種別
-	GameObject _obj;					// 配置中のオブジェクト
-	float _timer;						// 無くなってからの時間
+	protected List<T> _listType = new List<T>();	// 配置する種別
+	protected GameObject _obj;						// 配置中のオブジェクト
+	protected float _timer;							// 無くなってからの時間
 
 	// 種別を追加
 	public void AddObjectType(T type)
@@ -27,11 +27,11 @@ public abstract class RespawnObject<T> : MonoBehaviour
 		if(_obj) return;
 
 		_timer += Time.deltaTime;
-		if(_timer >= kRespawnTime) Spawn();
+		if(_timer >= RespawnTime) Spawn();
 	}
 
 	// ランダムな種別で配置
-	void Spawn()
+	private void Spawn()
 	{
 		_timer = 0.0f;
 		_obj = CreateObject(_listType[Random.Range(0, _listType.Count)], transform.position);

@@ -5,12 +5,12 @@ using System.Collections.Generic;
 public class SearchView : MonoBehaviour
 {
 	// 視線の高さ
-	const float kEyeHeight = 0.5f;
+	protected const float EyeHeight = 0.5f;
 	// これより下にあるものは落ちたものとして見ない
-	const float kFallHeight = 1.0f;
+	protected const float FallHeight = 1.0f;
 
-	GameObject _characterObj;		// 見ているキャラクター
-	Character _character;
+	protected GameObject _characterObj;		// 見ているキャラクター
+	protected Character _character;
 
 	// 初期化
 	public void InitSearchView(GameObject characterObj)
@@ -54,7 +54,7 @@ public class SearchView : MonoBehaviour
 		{
 			Vector3 position = obj.transform.position;
 			float d = Vector3.Distance(transform.position, position);
-			if(d > nearDistance || position.y < transform.position.y - kFallHeight) continue;
+			if(d > nearDistance || position.y < transform.position.y - FallHeight) continue;
 			if(!IsVisible(position)) continue;
 
 			nearObj = obj;
@@ -65,10 +65,10 @@ public class SearchView : MonoBehaviour
 	}
 
 	// 視線が障害物に遮られていないか
-	bool IsVisible(Vector3 position)
+	private bool IsVisible(Vector3 position)
 	{
-		Vector3 eye = transform.position + Vector3.up * kEyeHeight;
-		Vector3 dir = position + Vector3.up * kEyeHeight - eye;
+		Vector3 eye = transform.position + Vector3.up * EyeHeight;
+		Vector3 dir = position + Vector3.up * EyeHeight - eye;
 
 		RaycastHit hit;
 		if(Physics.Raycast(eye, dir, out hit, dir.magnitude, ~(1 << Def.kCharacterLayer)))
