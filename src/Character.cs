@@ -615,29 +615,16 @@ public class Character : MonoBehaviour
 			Revive();
 			break;
 		case GameMode.Tutorial:
-			if(IsPlayer() || IsEnemyLeft()) Revive();
+			if(IsPlayer() || ctrl.GetMemberNum() > 1) Revive();
 			else if(ctrl.GetGameModeState() == (int)TutorialState.Try) ctrl.SetTutorialMode(TutorialState.Clear);
 			break;
 		case GameMode.Battle:
 			if(ctrl.GetGameModeState() != (int)BattleState.BattleNow) break;
 
 			if(ctrl.GetPlayerCharacter().GetState() == CharacterState.Death) ctrl.SetResultMode(ResultState.GameOver);
-			else if(!IsEnemyLeft()) ctrl.SetResultMode(ResultState.Clear);
+			else if(ctrl.GetMemberNum() <= 1) ctrl.SetResultMode(ResultState.Clear);
 			break;
 		}
-	}
-
-	// プレイヤーの敵が残っているか
-	private bool IsEnemyLeft()
-	{
-		Character player = Gm.ctrl.GetPlayerCharacter();
-		for(int i = 0; Gm.ctrl.GetMemberObj(i); i++)
-		{
-			Character member = Gm.ctrl.GetMemberCharacter(i);
-			if(player.IsEnemy(member.gameObject) && member.GetState() != CharacterState.Death) return true;
-		}
-
-		return false;
 	}
 
 	// 最初の位置で復活
