@@ -75,7 +75,7 @@ public class Character : MonoBehaviour
 		if(IsStiff())
 		{
 			_stiffTimer -= deltaTime;
-			if(_stiffTimer < 0 && (_isOnGround || _isOnDengerZone)) _stiffSmashType = SmashType.None;
+			if(_stiffTimer < 0 && IsLanding()) _stiffSmashType = SmashType.None;
 		}
 
 		// 氷
@@ -165,7 +165,7 @@ public class Character : MonoBehaviour
 	// 生存中は硬直・凍結・空中でなければNormal
 	public CharacterState GetState()
 	{
-		if(_state == CharacterState.Alive && !IsStiff() && !IsIce() && (_isOnGround || _isOnDengerZone)) return CharacterState.Normal;
+		if(_state == CharacterState.Alive && !IsStiff() && !IsIce() && IsLanding()) return CharacterState.Normal;
 
 		return _state;
 	}
@@ -233,6 +233,12 @@ public class Character : MonoBehaviour
 	public bool IsOnDengerZone()
 	{
 		return _isOnDengerZone;
+	}
+
+	// 着地している（地面か危険域に触れている）
+	private bool IsLanding()
+	{
+		return _isOnGround || _isOnDengerZone;
 	}
 
 	public bool IsPlayDamageAnimation()
@@ -516,7 +522,7 @@ public class Character : MonoBehaviour
 	// 生存中で硬直・凍結・空中・スマッシュ待ちでない
 	private bool IsFree()
 	{
-		return IsAlive() && !IsStiff() && !IsIce() && (_isOnGround || _isOnDengerZone) && !(_smash && _smash.IsSmashWait());
+		return IsAlive() && !IsStiff() && !IsIce() && IsLanding() && !(_smash && _smash.IsSmashWait());
 	}
 
 	private bool IsCanUseSmash()
