@@ -23,6 +23,7 @@ public class TutorialTests : Game
 		Run("frames 155");
 		Assert.Equal(TutorialState.Menu, (TutorialState)game.GetGameModeState());
 		Assert.Single(Drawn("illust-tutorial-2"));
+		Assert.Single(Drawn("btn-tutorial-try"));
 
 		// tries 2 to 4: the enemy into the sea with the bat, the glove, the bat
 		string[] items = { "item-bat", "item-glove", "item-bat" };
