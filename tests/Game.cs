@@ -68,6 +68,24 @@ public abstract class Game : IDisposable
 		Run("frames 140", "tap btn-play", "tap btn-easy", "tap btn-progress", "frames 150");
 	}
 
+	// Easy stages 1..n cleared with three stars
+	protected static List<string> Cleared(int n)
+	{
+		List<string> saved = new List<string>();
+		saved.Add("EndTutorial=True");
+		for(int i = 1; i <= n; i++) saved.Add("StarNum-Stage_Easy_Penguin" + i + "=3");
+		return saved;
+	}
+
+	// From the map, the newest open stage through its intro to the fight
+	protected void StartNewestStage()
+	{
+		Run("frames 140", "tap btn-play", "tap btn-easy", "frames 1");
+		Click(Engine.Drawn.FindLast(r => r.button && r.image == "bth-course"));
+		Run("frames 230");
+		Assert.Equal(BattleState.BattleNow, (BattleState)game.GetGameModeState());
+	}
+
 	// Sends a member over the sea; with the player's bat as the last hit when byPlayer
 	protected void IntoSea(int member, bool byPlayer)
 	{

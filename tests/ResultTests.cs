@@ -4,22 +4,10 @@ using Xunit;
 
 public class ResultTests : Game
 {
-	// Easy stages 1..n cleared with three stars
-	static List<string> Cleared(int n)
-	{
-		List<string> saved = new List<string>();
-		saved.Add("EndTutorial=True");
-		for(int i = 1; i <= n; i++) saved.Add("StarNum-Stage_Easy_Penguin" + i + "=3");
-		return saved;
-	}
-
-	// From the map, the newest open stage through its intro, cleared, to the result buttons
+	// The newest open stage cleared, to the result buttons
 	void ClearNewestStage()
 	{
-		Run("frames 140", "tap btn-play", "tap btn-easy", "frames 1");
-		Click(Engine.Drawn.FindLast(r => r.button && r.image == "bth-course"));
-		Run("frames 230");
-		Assert.Equal(BattleState.BattleNow, (BattleState)game.GetGameModeState());
+		StartNewestStage();
 		KnockAllOut();
 		Assert.Equal(GameMode.Result, game.GetGameMode());
 		Assert.Equal(ResultState.Clear, (ResultState)game.GetGameModeState());
