@@ -166,7 +166,7 @@ public class SmashCannon : Smash {
 					if(ct == 0) {
 						_bulletObj = smashObj;
 						smashScript.SetDirection(directionVector3);
-						smashScript.transform.LookAt(directionVector3);
+						smashScript.transform.LookAt(smashScript.transform.position + directionVector3);
 						// The spawn point is pushed out along the aim, scaled per axis by the
 						// character's size, so bullets start clear of the shooter's body.
 						shotPoint = _characterObj.transform.position + new Vector3(directionVector3.x * _characterObj.transform.localScale.x,
@@ -176,7 +176,7 @@ public class SmashCannon : Smash {
 						Vector2 tmpDirection = Lib.RotateVector2(direction, angle);
 						Vector3 rotate = new Vector3(tmpDirection.x, 0, tmpDirection.y);
 						smashScript.SetDirection(rotate);
-						smashScript.transform.LookAt(rotate);
+						smashScript.transform.LookAt(smashScript.transform.position + rotate);
 						shotPoint = _characterObj.transform.position + new Vector3(rotate.x * _characterObj.transform.localScale.x,
 						                                                           rotate.y * _characterObj.transform.localScale.y,
 						                                                           rotate.z * _characterObj.transform.localScale.z);

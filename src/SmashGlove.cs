@@ -33,7 +33,7 @@ public class SmashGlove : Smash {
     if (_state == SmashState.Duration) {
       string name = other.tag;
       if ("Character" == name) {
-        if (!_hit) {
+        if (!_hit && IsEffectiveSmash(other.gameObject)) {
           BlowOffTarget(other.gameObject);
           // Freezing the attacker on the first hit keeps it from being pushed back by the target;
           // FinishDuration makes it non-kinematic again.

@@ -75,9 +75,8 @@ public class SmashHeadbutt : Smash {
 
   private void BlowOffObject(GameObject target,float power) {
     if (target && !target.rigidbody.isKinematic) {
-      // Uses the character's local up axis, flattened to the horizontal plane, as the knockback
-      // direction.
-      Vector3 player = _characterObj.transform.TransformDirection(Vector3.up);
+      // Uses the character's facing, flattened to the horizontal plane, as the knockback direction.
+      Vector3 player = _characterObj.transform.TransformDirection(Vector3.forward);
       // The flattened vector is not normalized, so knockback weakens the more the character is
       // tilted.
       Vector3 force = new Vector3(player.x,0,player.z);

@@ -76,9 +76,6 @@ public class SmashTransparent : Smash
 		if(_character.IsOnGround() || _character.IsOnDengerZone())
 		{
 			//設定
-			_orgMaterial = _character.GetMaterial();
-			// The original material is kept first so FinishSmash can put it back; if this never
-			// ran, _orgMaterial stays unset when the skill ends.
 			_character.SetMaterial(_skillMaterial);
 			_character.InitVelocity();
 			_characterObj.transform.eulerAngles = Vector3.zero;
@@ -103,6 +100,8 @@ public class SmashTransparent : Smash
 		
 		base.InitSmash(characterObj, smashType, smashGrade);
 		transform.parent = characterObj.transform;
+		// 元のマテリアルは開始時に記録（透明化の前に終わってもFinishSmashで戻せる）
+		_orgMaterial = _character.GetMaterial();
 		
 		//アニメーション設定
 		_character.PlayAnimation(AnimationNo.Ennui);

@@ -65,7 +65,7 @@ public static class Scene
 	static void Model(GameObject go)
 	{
 		go.AddComponent<Animation>();
-		go.AddComponent<MeshRenderer>();
+		go.AddComponent<MeshRenderer>().material = new Material();
 	}
 
 	static Rigidbody Body(GameObject go, float mass, bool kinematic)
