@@ -124,9 +124,7 @@ public class SmashDrill : Smash {
 		_character.InitVelocity();
 		Vector3 angles = _characterObj.transform.rotation.eulerAngles;
 		angles.x = 0;
-		// Clears the tip only halfway, by blending 0.5 between the tipped and the upright
-		// rotation.
-		_characterObj.transform.rotation = Quaternion.Lerp(_characterObj.transform.rotation, Quaternion.Euler(angles), 0.5f);
+		_characterObj.transform.rotation = Quaternion.Euler(angles);
 		_character.PlayIdleAnimation();
 		if(_character.IsPlayer()) {
 			Gm.mainCamera.DisableMotionBlur();

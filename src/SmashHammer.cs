@@ -40,8 +40,8 @@ public class SmashHammer : Smash {
     ContactPoint contact = collision.contacts[0];
     string name = collision.gameObject.tag;
     if ("Character" == name || "Obstacle" == name) {
-      // Pushes along the world-space contact point, taken as a direction from the world origin.
-      Vector3 dir = contact.point.normalized*100.0f;
+      // Pushes away from the hammer, through the contact point.
+      Vector3 dir = (contact.point - transform.position).normalized*100.0f;
       collision.rigidbody.AddForce(dir,ForceMode.Impulse);
     }
   }

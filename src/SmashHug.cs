@@ -143,8 +143,11 @@ public class SmashHug : Smash
 
 	public override void FinishSmash()
 	{
-		// Both bodies are released here because FixedUpdate can end the smash early when the user
-		// dies or freezes.
+		// Both bodies and the drain effect are released here because FixedUpdate can end the smash
+		// early when the user dies or freezes.
+		if (_particleObj) {
+			Destroy(_particleObj);
+		}
 		if (_hugTarget) {
 			_hugTarget.rigidbody.isKinematic = false;
 			_characterObj.rigidbody.isKinematic = false;

@@ -367,8 +367,55 @@ public static class SmashTypeExt
 	/// <param name="smashGrade">Smash grade.</param>
 	public static float GetDamage(this SmashType smashType, SmashGrade smashGrade)
 	{
-		// The grade argument is not read here, so normal and super grades return the same Suv
-		// damage. The Sns tables are not used.
+		// The Suv edition has one table for both grades; the Sns edition has a normal and a super
+		// table.
+		Edition edition = Gm.ctrl.GetEdition();
+
+		// スーンズドン.
+		if(Edition.Suv != edition) {
+			// スーパー.
+			if(SmashGrade.Super == smashGrade) {
+				switch(smashType) {
+				case SmashType.Wing     : return SmashTypeExt.SnsHpDamageSuperWing;
+				case SmashType.Bomber   : return SmashTypeExt.SnsHpDamageSuperBomber;
+				case SmashType.Mine     : return SmashTypeExt.SnsHpDamageSuperMine;
+				case SmashType.Ice      : return SmashTypeExt.SnsHpDamageSuperIce;
+				case SmashType.Cannon   : return SmashTypeExt.SnsHpDamageSuperCannon;
+				case SmashType.Drill    : return SmashTypeExt.SnsHpDamageSuperDrill;
+				case SmashType.Hammer   : return SmashTypeExt.SnsHpDamageSuperHammer;
+				case SmashType.Tornado  : return SmashTypeExt.SnsHpDamageSuperTornado;
+				case SmashType.Bat      : return SmashTypeExt.SnsHpDamageSuperBat;
+				case SmashType.Glove    : return SmashTypeExt.SnsHpDamageSuperGlove;
+
+				default : break;
+				}
+				return 0f;
+			}
+			switch(smashType) {
+			case SmashType.Wing     : return SmashTypeExt.SnsHpDamageWing;
+			case SmashType.Bomber   : return SmashTypeExt.SnsHpDamageBomber;
+			case SmashType.Mine     : return SmashTypeExt.SnsHpDamageMine;
+			case SmashType.Ice      : return SmashTypeExt.SnsHpDamageIce;
+			case SmashType.Cannon   : return SmashTypeExt.SnsHpDamageCannon;
+			case SmashType.Drill    : return SmashTypeExt.SnsHpDamageDrill;
+			case SmashType.Hammer   : return SmashTypeExt.SnsHpDamageHammer;
+			case SmashType.Tornado  : return SmashTypeExt.SnsHpDamageTornado;
+			case SmashType.Bat      : return SmashTypeExt.SnsHpDamageBat;
+			case SmashType.Glove    : return SmashTypeExt.SnsHpDamageGlove;
+			case SmashType.Hug      : return SmashTypeExt.SnsHpDamageHug;
+
+			case SmashType.Headbutt : return SmashTypeExt.SnsHpDamageHeadbutt;
+			case SmashType.Crow     : return SmashTypeExt.SnsHpDamageCrow;
+			case SmashType.Talon    : return SmashTypeExt.SnsHpDamageTalon;
+			case SmashType.FootStep : return SmashTypeExt.SnsHpDamageFootStep;
+			case SmashType.HeadSliding : return SmashTypeExt.SnsHpDamageHeadSliding;
+
+			default : break;
+			}
+			return 0f;
+		}
+
+		// スーバードン.
 		switch(smashType) {
 		case SmashType.Wing     : return SmashTypeExt.SuvHpDamageWing;
 		case SmashType.Bomber   : return SmashTypeExt.SuvHpDamageBomber;

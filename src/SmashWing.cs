@@ -35,7 +35,10 @@ public class SmashWing : Smash
 		
 		//死亡になった場合
 		if(!_character.IsAlive())
+		{
 			FinishSmash();
+			return;
+		}
 
 		//モードごとのタイマーを作動させるための変更
 		_timer += Time.deltaTime;
@@ -221,7 +224,15 @@ public class SmashWing : Smash
 	private void BlowOffObstacle(GameObject target)
 	{
 		if (target)
-			BlowOffObject(target, GetSmashForceObstacle());
+		{
+			Obstacle obstacle = target.GetComponent<Obstacle>();
+			//未スマッシュの障害物だけ吹き飛ばす
+			if (obstacle && obstacle.GetStiffSmashType() != GetSmashType())
+			{
+				BlowOffObject(target, GetSmashForceObstacle());
+				obstacle.SetStiff(GetSmashType(), GetSmashStiffTime());
+			}
+		}
 	}
 	
 	//
